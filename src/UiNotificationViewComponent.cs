@@ -29,15 +29,12 @@ namespace GALREVAN.PortalModules.UiNotification.Components
            // Portal settings for the current application are loaded before the module is
            // processed.
            await GetPortalSetting(applicationId);
-            _ = HttpContext.Request.Query["q"];
-            _ = HttpContext.Request.Query["email"];
 
             ModuleViewModel viewModel = await Process(moduleViewModel);
             // The rendered model comes only from the decrypted "notification" query value, not
             // from the processed module view model.
             UiNotificationViewModel resultViewModel = NotificationHelpers.DecryptNotificationModel(HttpContext.Request.Query["notification"])
 ;
-            HttpContext.Request.ToString();
 
             // The processed module view model only chooses the page template, falling back to the
             // module's "UiNotification" view.
