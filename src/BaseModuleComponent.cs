@@ -25,7 +25,9 @@ namespace GALREVAN.PortalModules.Base.Business
 
     public static class NotificationHelpers
     {
+        static readonly IDataProtector Protector = DataProtectionProvider.Create("Portal").CreateProtector("UiNotification");
+
         public static UiNotificationViewModel DecryptNotificationModel(string notification) =>
-            JsonSerializer.Deserialize<UiNotificationViewModel>(DataProtectionProvider.Create("Portal").CreateProtector("UiNotification").Unprotect(notification));
+            JsonSerializer.Deserialize<UiNotificationViewModel>(Protector.Unprotect(notification));
     }
 }
